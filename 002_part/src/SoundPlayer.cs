@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// RequireComponent makes sure PlaySound always finds an AudioSource to play.
+/// </summary>
+[RequireComponent (typeof (AudioSource))]
+public class SoundPlayer : MonoBehaviour {
+	public void PlaySound (){
+		var audio = GetComponent<AudioSource> ();
+		audio.Play ();
+	}
+}
