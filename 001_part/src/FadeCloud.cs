@@ -4,6 +4,11 @@ using System.Collections;
 [System.Serializable]
 public partial class FadeCloud : MonoBehaviour {
 	
+	public float duration;
+	public float waitDuration;
+	private CS_Cloud m_Cloud;
+	private float m_PassedTime;
+	
 	public FadeCloud () {
 		duration = 10f;
 		waitDuration = 3;

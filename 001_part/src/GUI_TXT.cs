@@ -3,6 +3,25 @@ using UnityEngine;
 [System.Serializable]
 public partial class GUI_TXT : MonoBehaviour {
 	
+	public Vector2 Button1Pos;
+	public Vector2 Button2Pos;
+	public Vector2 Button3Pos;
+	public Vector2 Button4Pos;
+	public Vector2 Button5Pos;
+	public Vector2 Button6Pos;
+	public Vector2 Button7Pos;
+	public Vector2 Button8Pos;
+	public Vector2 Button9Pos;
+	public Vector2 Button10Pos;
+	public Vector2 Button11Pos;
+	public Vector2 Button12Pos;
+	public Vector2 Button1Size;
+	public Vector2 Button2Size;
+	public Vector2 Button3Size;
+	public Vector2 Button4Size;
+	public GUISkin StartSkin;
+	public GameObject playAction;
+	
 	/// <summary>
 	/// Every position defaults to the screen centre, so all buttons overlap until they are set in
 	/// the inspector.

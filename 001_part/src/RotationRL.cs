@@ -3,6 +3,9 @@ using UnityEngine;
 [System.Serializable]
 public partial class RotationRL : MonoBehaviour {
 	
+	public Transform target;
+	public int Rotation;
+	
 	public RotationRL () {
 	}
 	

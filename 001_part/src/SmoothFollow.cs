@@ -3,6 +3,12 @@ using UnityEngine;
 [System.Serializable]
 public partial class SmoothFollow : MonoBehaviour {
 	
+	public Transform target;
+	public float distance;
+	public float height;
+	public float heightDamping;
+	public float rotationDamping;
+	
 	public SmoothFollow () {
 		distance = 10f;
 		height = 5f;

@@ -3,6 +3,9 @@ using UnityEngine;
 [System.Serializable]
 public partial class Test : MonoBehaviour {
 	
+	private float assault;
+	public GameObject assault_mesh;
+	
 	public Test () {
 		// Starting at 0.2 spawns the first mesh on the first frame of assault.
 		assault = 0.2f;

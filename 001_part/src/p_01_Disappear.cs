@@ -3,6 +3,10 @@ using UnityEngine;
 [System.Serializable]
 public partial class p_01_Disappear : MonoBehaviour {
 	
+	public float Delete_time;
+	public bool color_switch;
+	private float color_time;
+	
 	public p_01_Disappear () {
 		Delete_time = 0.5f;
 	}
