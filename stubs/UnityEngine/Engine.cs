@@ -216,7 +216,7 @@ namespace UnityEngine {
 			o.transform.parent = null;
 			o.inScene = false;
 			objects.Remove (o);
-			routines.RemoveAll (r => r.owner.gameObject == o);
+			routines.RemoveAll (r => ReferenceEquals (r.owner.gameObject, o));
 		}
 
 		static GameObject Root (GameObject o) {
