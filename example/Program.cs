@@ -63,7 +63,7 @@ namespace Example {
 				case "load":
 					if (!Engine.scenes.ContainsKey (word [1]))
 						throw new ArgumentException ("unknown scene " + word [1]);
-					Engine.LoadScene (word [1]);
+					Engine.LoadScene (word [1], true);
 					Engine.drawn.Clear ();
 					break;
 				case "show":

@@ -108,7 +108,8 @@ namespace Tests {
 
 		[Fact]
 		public void ArrowsMoveAndTurnThePlayer () {
-			Assert.Contains ("sound: BGM_serious (loop)", Do ("load Stage1", "frames 1"));
+			Open ("Stage1");
+			Assert.Contains ("sound: BGM_serious (loop)", Do ("frames 1"));
 			Transform player = Get ("Player").transform;
 			Animator animator = player.GetComponent<Animator> ();
 			Do ("hold UpArrow", "frames 10");
@@ -126,7 +127,8 @@ namespace Tests {
 
 		[Fact]
 		public void TrapEndsInGameOverAndTitle () {
-			Do ("load Stage1", "hold RightArrow", "frames 69", "release RightArrow", "hold UpArrow");
+			Open ("Stage1");
+			Do ("hold RightArrow", "frames 69", "release RightArrow", "hold UpArrow");
 			string hit = Do ("frames 80");
 			Assert.Contains ("sound: SE_Down", hit);
 			Assert.Contains ("label \"GAME OVER\"", hit);
@@ -137,7 +139,8 @@ namespace Tests {
 
 		[Fact]
 		public void PoleSpinsAndMarksTheCheckpoint () {
-			Do ("load Stage1", "frames 10");
+			Open ("Stage1");
+			Do ("frames 10");
 			GameObject pole = Get ("Watchtower_Flag_Pole");
 			Assert.Equal (36f, pole.transform.eulerAngles.z, 1);
 			Assert.Contains ("sound: SE_CheckPoint", Do ("hold UpArrow", "frames 45"));
@@ -147,7 +150,8 @@ namespace Tests {
 
 		[Fact]
 		public void GimmicksAnswerThePlayer () {
-			Do ("load Stage1", "hold UpArrow", "frames 100");
+			Open ("Stage1");
+			Do ("hold UpArrow", "frames 100");
 			Rigidbody cube = Get ("FallCube").GetComponent<Rigidbody> ();
 			Assert.False (cube.isKinematic);
 			Assert.True (cube.transform.position.y < 0);
@@ -161,7 +165,8 @@ namespace Tests {
 
 		[Fact]
 		public void ClearPointFadesBackToTheMap () {
-			Do ("load Stage1", "hold UpArrow");
+			Open ("Stage1");
+			Do ("hold UpArrow");
 			Assert.Contains ("sound: BGM_serious stopped", Do ("frames 345"));
 			Do ("frames 100");
 			Assert.Equal ("Stage1", Scene);
@@ -173,7 +178,8 @@ namespace Tests {
 		public void LastWarriorReachesTheEnding () {
 			PlayerPrefs.SetInt ("PlayerState", 3);
 			PlayerPrefs.SetString ("movePlayer", "Warrior4");
-			Do ("load Game", "frames 300");
+			Open ("Game");
+			Do ("frames 300");
 			Assert.False (Get ("Camera").active);
 			Assert.Contains ("button \"PleasePress\"", Do ("frames 80"));
 			Assert.True (Get ("Camera").active);

@@ -21,6 +21,12 @@ namespace Tests {
 			return string.Join ("\n", commands.Select (Program.Execute));
 		}
 
+		/// <summary>Loads a scene as the scripts do, so the AudioManager and FadeManager of Title stay.</summary>
+		protected static string Open (string scene) {
+			Application.LoadLevel (scene);
+			return Do ("frames 1");
+		}
+
 		protected static GameObject Get (string name) {
 			return Engine.objects.First (o => o.name == name);
 		}

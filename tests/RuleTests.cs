@@ -1,5 +1,4 @@
 using System.Linq;
-using Example;
 using UnityEngine;
 using Xunit;
 
@@ -19,7 +18,8 @@ namespace Tests {
 			Do ("frames 400");
 			string scene = Scene;
 			// Leaving Stage2 lets its DontDestroyCube go, whose static flag outlives the test.
-			Do ("load Title", "frames 1");
+			Open ("Title");
+			Do ("frames 1");
 			Assert.Equal (next, scene);
 			Assert.Equal (goalName == null ? 3 : state + 1, PlayerPrefs.GetInt ("PlayerState"));
 			Assert.Equal ("Warrior" + (goalName == null ? 4 : state + 2), PlayerPrefs.GetString ("movePlayer"));
@@ -29,7 +29,7 @@ namespace Tests {
 		[InlineData (false)]
 		[InlineData (true)]
 		public void RestartReloadsUnlessTheCheckpointIsReached (bool reached) {
-			Do ("load Stage1");
+			Open ("Stage1");
 			if (reached)
 				Do ("hold UpArrow", "frames 61", "release UpArrow", "hold RightArrow", "frames 180", "release RightArrow", "hold UpArrow", "frames 40");
 			else
@@ -46,7 +46,8 @@ namespace Tests {
 
 		[Fact]
 		public void CheckpointTrapAndFireSoundOnce () {
-			string output = Do ("load Stage1", "hold UpArrow", "frames 280", "release UpArrow", "hold DownArrow", "frames 260", "release DownArrow", "hold UpArrow", "frames 260");
+			Open ("Stage1");
+			string output = Do ("hold UpArrow", "frames 280", "release UpArrow", "hold DownArrow", "frames 260", "release DownArrow", "hold UpArrow", "frames 260");
 			Assert.Equal (1, Count (output, "sound: SE_CheckPoint"));
 			Assert.Equal (1, Count (output, "sound: SE_Torabasami"));
 			Assert.Equal (1, Count (output, "sound: SE_Fire"));
@@ -55,7 +56,7 @@ namespace Tests {
 
 		[Fact]
 		public void DontDestroyCubeKeepsOneCopyWhileInStage2 () {
-			Do ("load Stage2");
+			Open ("Stage2");
 			GameObject cube = Get ("DontDestroyCube");
 			Do ("hold RightArrow", "frames 69", "release RightArrow", "hold UpArrow", "frames 80", "release UpArrow", "click 450 275", "frames 2");
 			Assert.True (cube);
@@ -81,12 +82,13 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void WithoutAudioManagerReturnTitleStays () {
-			Engine.Reset ();
-			Scenes.Register ();
-			string output = Do ("load Clear", "frames 1", "click 500 390", "frames 60");
-			Assert.Equal ("Clear", Scene);
+		public void WithoutAudioManagerStageGimmicksStillWork () {
+			string output = Do ("load Stage1", "hold UpArrow", "frames 260");
+			Assert.False (Get ("Watchtower_Flag_Pole").GetComponent<Pole> ().appear);
+			Assert.True (Get ("Torabasami").GetComponent<Animator> ().GetBool ("tora"));
+			Assert.Equal (1, Get ("fire").GetComponent<ParticleSystem> ().plays);
 			Assert.DoesNotContain ("sound:", output);
+			Assert.DoesNotContain ("Error", log.ToString ());
 		}
 	}
 }

@@ -58,13 +58,13 @@ namespace UnityEngine {
 			time = 0;
 		}
 
-		/// <summary>Destroys all that DontDestroyOnLoad does not keep and builds the named scene.</summary>
-		public static void LoadScene (string name) {
+		/// <summary>Destroys all that DontDestroyOnLoad does not keep, or all when fresh, and builds the named scene.</summary>
+		public static void LoadScene (string name, bool fresh = false) {
 			if (!scenes.TryGetValue (name, out Action build)) {
 				Debug.LogError ("Scene '" + name + "' is not registered");
 				return;
 			}
-			foreach (GameObject o in objects.Where (o => !Root (o).kept).ToList ())
+			foreach (GameObject o in objects.Where (o => fresh || !Root (o).kept).ToList ())
 				DestroyNow (o);
 			loaded = name;
 			Pause ();
