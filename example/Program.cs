@@ -30,6 +30,7 @@ namespace Example {
 		/// <summary>Runs one command; gives the scene's name, what the last OnGUI pass drew and the sounds started since the command before.</summary>
 		public static string Execute (string line) {
 			string[] word = line.Split ((char[])null, StringSplitOptions.RemoveEmptyEntries);
+			string name = string.Join (" ", word.Skip (1));
 			StringBuilder output = new StringBuilder ();
 			try {
 				switch (word.Length == 0 ? "" : word [0]) {
@@ -55,7 +56,7 @@ namespace Example {
 					Engine.Release (Key (word [1]));
 					break;
 				case "hover":
-					Engine.hovered = word.Length > 1 ? Find (string.Join (" ", word.Skip (1))) : null;
+					Engine.hovered = word.Length > 1 ? Find (name) : null;
 					break;
 				case "send":
 					Find (string.Join (" ", word.Skip (1).SkipLast (1))).SendMessage (word [word.Length - 1]);
@@ -67,7 +68,7 @@ namespace Example {
 					Engine.drawn.Clear ();
 					break;
 				case "show":
-					output.Append (Show (Find (string.Join (" ", word.Skip (1)))));
+					output.Append (Show (Find (name)));
 					break;
 				default:
 					throw new ArgumentException ("unknown command " + word [0]);

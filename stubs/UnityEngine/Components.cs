@@ -55,8 +55,7 @@ namespace UnityEngine {
 		/// a trigger box newly entered is told of the mover.</summary>
 		public void Move (Vector3 motion) {
 			Vector3 p = transform.position + motion;
-			List<Collider> boxes = Engine.objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<Collider> ())
-				.Where (c => c.enabled && !(c is CharacterController)).ToList ();
+			List<Collider> boxes = Engine.Active<Collider> ().Where (c => c.enabled && !(c is CharacterController)).ToList ();
 			List<Collider> hits = new List<Collider> ();
 			foreach (Collider box in boxes)
 				if (!box.isTrigger && box.Holds (p)) {

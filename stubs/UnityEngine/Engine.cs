@@ -86,7 +86,7 @@ namespace UnityEngine {
 			foreach (Routine r in routines.ToList ())
 				if (r.frame <= frame && r.time <= time + 1e-6 && routines.Contains (r) && Alive (r.owner))
 					Step (r);
-			foreach (Rigidbody body in objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<Rigidbody> ()).ToList ())
+			foreach (Rigidbody body in Active<Rigidbody> ())
 				body.Fall ();
 			Each ("LateUpdate", b => b.started);
 			drawn.Clear ();
@@ -108,6 +108,11 @@ namespace UnityEngine {
 				requested = null;
 				LoadScene (scene);
 			}
+		}
+
+		/// <summary>The components of type T on the active objects of the scene, in order.</summary>
+		internal static List<T> Active<T> () {
+			return objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<T> ()).ToList ();
 		}
 
 		static void Each (string message, Func<MonoBehaviour, bool> which, Action<MonoBehaviour> before = null) {
