@@ -97,6 +97,12 @@ namespace Tests {
 			Do ("frames 100");
 			Assert.Equal (0f, warrior.eulerAngles.y);
 			Assert.InRange (warrior.position.z, 7f, 9f);
+			// Frames twice as long carry the warrior twice as far: 3.75 units a second.
+			float z = warrior.position.z;
+			Engine.frameTime = 0.04f;
+			Do ("frames 10");
+			Engine.frameTime = 0.02f;
+			Assert.Equal (z + 1.5f, warrior.position.z, 2);
 			Do ("frames 120");
 			Assert.Equal (45f, warrior.eulerAngles.y, 1);
 			Assert.Equal ("Game", Scene);
@@ -120,6 +126,12 @@ namespace Tests {
 			Assert.False (animator.GetBool ("Run"));
 			Assert.Equal (10f, player.eulerAngles.y, 1);
 			Assert.InRange (Get ("Main Camera").transform.position.z, -5.9f, -4f);
+			// On the ground and on a crate's top at once, the player still turns.
+			GameObject crate = new GameObject ("Crate");
+			crate.transform.position = player.position - new Vector3 (0, 1, 0);
+			crate.AddComponent<Collider> ().size = new Vector3 (2, 2, 2);
+			Do ("frames 20");
+			Assert.Equal (20f, player.eulerAngles.y, 1);
 			Do ("press Z");
 			Assert.True (Get ("gMiniMap").active);
 			Assert.False (Get ("cMiniMap").active);

@@ -32,7 +32,7 @@ public class Controller : MonoBehaviour {
 	/// </summary>
 	void Update () {
 		// A dead player returns to the flag pole only after GameOver's ReStart sets CheckPoint and
-		// the pole has been reached (appear false).
+		// the pole has been reached (appear false); the respawn clears CheckPoint.
 		if(mecanim.GetBool("Death")){
 			bool cpflg=false;
 			GameObject obj=GameObject.Find("Watchtower_Flag_Pole");
@@ -40,6 +40,7 @@ public class Controller : MonoBehaviour {
 			cpflg=!pole.appear;
 			if(this.gameObject.GetComponent<GameOver>().CheckPoint==true&&cpflg==true){
 				mecanim.SetBool("Death",false);
+				this.gameObject.GetComponent<GameOver>().CheckPoint=false;
 				transform.position=obj.transform.position;
 			}
 		}
@@ -69,7 +70,7 @@ public class Controller : MonoBehaviour {
 			return;
 		}else{
 			// controllFlg is set during the previous frame's Move on ground contact, so input
-			// applies only on frames after touching ground.
+			// applies only on frames after touching ground, whatever else the Move touched.
 			if(controllFlg){
 				Debug.Log("ここにおるよ");
 				Angle.y=Input.GetAxis ("Horizontal")*rotateSpeed;
@@ -140,7 +141,6 @@ public class Controller : MonoBehaviour {
 			}
 		}
 		//地面についたら
-		controllFlg = false;
 		if (collision.gameObject.layer == LayerMask.NameToLayer ("ground")) {
 			controllFlg=true;
 			Debug.Log ("地面の上");

@@ -28,9 +28,6 @@ public class GameOver : MonoBehaviour {
 	}
 	void OnGUI(){
 		if(Player.GetBool("Death")){
-			// This is cleared on every GUI pass while dead. Controller reads it in its next Update
-			// to respawn at the pole.
-			CheckPoint=false;
 			GUI.Label(Rect.MinMaxRect(150,150,250,250),
 			          "GAME OVER",style);
 			if(GUI.Button(Rect.MinMaxRect(100,250,200,300),"Title")){
@@ -48,7 +45,7 @@ public class GameOver : MonoBehaviour {
 				
 				GameObject obj=GameObject.Find("Watchtower_Flag_Pole");
 				// If the pole was never reached, the whole stage reloads. Otherwise Controller
-				// moves the player to the pole.
+				// moves the player to the pole in its next Update and clears CheckPoint.
 				if(obj.GetComponent<Pole>().appear==true){
 					Application.LoadLevel(Application.loadedLevelName);	
 				}else{

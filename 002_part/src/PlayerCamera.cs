@@ -16,6 +16,9 @@ public class PlayerCamera : MonoBehaviour {
 		}
 	}
 	void Update () {
+		if (Player_obj == null) {
+			return;
+		}
 		sSenceName=Application.loadedLevelName;
 		pos=Player_obj.transform.FindChild("CameraPos").transform.position;
 		Debug.Log ("ステージカメラ");

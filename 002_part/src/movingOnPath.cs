@@ -9,8 +9,8 @@ public class movingOnPath : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // Advances a fixed 0.075 units per frame, so walking speed depends on frame rate.
-        distance += 0.075f;
+        // Advances 3.75 units per second, whatever the frame rate.
+        distance += 3.75f * Time.deltaTime;
 
         string path = null;
         switch (gameObject.name)

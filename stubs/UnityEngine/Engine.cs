@@ -15,6 +15,8 @@ namespace UnityEngine {
 		public static readonly List<string> sounds = new List<string> ();
 		public static Vector2? click;
 		public static GameObject hovered;
+		/// <summary>The game time that each frame takes; the host may change it to run at another frame rate.</summary>
+		public static float frameTime = 0.02f;
 		internal static readonly HashSet<KeyCode> held = new HashSet<KeyCode> (), down = new HashSet<KeyCode> ();
 		internal static bool clickUsed;
 		internal static string loaded = "", requested;
@@ -56,6 +58,7 @@ namespace UnityEngine {
 			requested = null;
 			frame = building = 0;
 			time = 0;
+			frameTime = 0.02f;
 		}
 
 		/// <summary>Destroys all that DontDestroyOnLoad does not keep, or all when fresh, and builds the named scene.</summary>
@@ -89,16 +92,19 @@ namespace UnityEngine {
 			foreach (Rigidbody body in Active<Rigidbody> ())
 				body.Fall ();
 			Each ("LateUpdate", b => b.started);
-			drawn.Clear ();
 			clickUsed = false;
-			GUI.color = Color.white;
-			Each ("OnGUI", b => b.started);
+			// As in Unity, a click gets its own OnGUI pass, in which buttons answer, before the repaint pass.
+			for (int pass = click == null ? 1 : 2; pass > 0; pass--) {
+				drawn.Clear ();
+				GUI.color = Color.white;
+				Each ("OnGUI", b => b.started);
+				click = null;
+			}
 			if (hovered)
 				Each ("OnMouseOver", b => b.gameObject == hovered);
 			frame++;
-			time = frame * (double)Time.deltaTime;
+			time += Time.deltaTime;
 			down.Clear ();
-			click = null;
 			foreach (KeyValuePair<Object, double> d in doomed.Where (d => d.Value <= time + 1e-6).ToList ()) {
 				doomed.Remove (d);
 				DestroyNow (d.Key);

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine {
 	public static class Time {
-		public static float deltaTime => 0.02f;
+		public static float deltaTime => Engine.frameTime;
 	}
 
 	public static class Screen {
@@ -92,7 +92,7 @@ namespace UnityEngine {
 		public GUIStyleState normal = new GUIStyleState ();
 	}
 
-	/// <summary>Records what each OnGUI pass draws; a button is pressed in the frame the host's click falls in it.</summary>
+	/// <summary>Records what each OnGUI pass draws; a button is pressed in the click's pass when the host's click falls in it.</summary>
 	public static class GUI {
 		public static GUISkin skin;
 		public static Color color = Color.white;
