@@ -14,8 +14,7 @@ public class Game_ClearCam : MonoBehaviour {
 		Debug.Log(PlayerPrefs.GetInt("PlayerState"));
 		// Only Warrior4 switches the Camera child on, once it is within 2.5 units.
 		if(PlayerPrefs.GetString("movePlayer")=="Warrior4"){
-			float dis=30;
-			dis = Vector3.Distance (targetpos,transform.position);
+			float dis = Vector3.Distance (targetpos,transform.position);
 			if(Mathf.Abs(dis)<2.5f)
 				transform.FindChild("Camera").gameObject.SetActive(true);
 		}

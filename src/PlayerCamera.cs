@@ -11,7 +11,6 @@ public class PlayerCamera : MonoBehaviour {
 		Player_obj = GameObject.Find("Player");
 		if (Player_obj != null) {
 			Debug.Log("Playerなか");
-			GameObject obj = Player_obj.transform.FindChild ("CameraPos").gameObject;
 			pos = Player_obj.transform.FindChild ("CameraPos").transform.position;
 		}
 	}

@@ -8,8 +8,6 @@ public class SingletonMonoBehaviour<T> : MonoBehaviour where T : MonoBehaviour
 			// Found lazily by scene search. It stays null when none exists, so callers check it.
 			if (instance == null) {
 				instance = (T)FindObjectOfType (typeof(T));
-				if (instance == null) {
-				}
 			}	
 			
 			return instance;

@@ -6,7 +6,6 @@ using UnityEngine;
 [RequireComponent (typeof (AudioSource))]
 public class SoundPlayer : MonoBehaviour {
 	public void PlaySound (){
-		var audio = GetComponent<AudioSource> ();
-		audio.Play ();
+		GetComponent<AudioSource> ().Play ();
 	}
 }

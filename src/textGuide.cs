@@ -5,7 +5,6 @@ public class textGuide : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        recButton = new Rect();
         // The button spans 60% to 90% of the screen width and 85% to 97% of its height, worked out
         // once in Start, so a later resize does not move it.
         recButton = Rect.MinMaxRect(Screen.width * 0.6f,Screen.height * (0.85f),Screen.width * (0.9f),Screen.height * (0.97f));

@@ -12,15 +12,12 @@ public class textTitle : MonoBehaviour {
         style.fontSize = 50;
         style.normal.textColor = Color.white;
 
-        recTitle = new Rect();
         // MinMaxRect with 0,0 as the max corner gives a negative width and height from the 45%,
         // 50% point.
         recTitle = Rect.MinMaxRect(Screen.width * (0.45f), Screen.height * (0.5f), 0, 0);
 
-        recButton = new Rect();
         recButton = Rect.MinMaxRect(Screen.width * (0.6f), Screen.height * (0.7f), Screen.width * (0.9f), Screen.height * (0.8f)); 
 
-        recGuideButton = new Rect();
         recGuideButton = Rect.MinMaxRect(Screen.width * (0.6f), Screen.height * (0.82f), Screen.width * (0.9f), Screen.height * (0.92f));
     }
 	
