@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 namespace Tests {
-	/// <summary>The rules, branches and error paths that the jobs rest on.</summary>
+	/// <summary>The rules, branches and error paths that the features rest on.</summary>
 	public class RuleTests : Play {
 		[Theory]
 		[InlineData (1, "Goal3", "Stage2")]

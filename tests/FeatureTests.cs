@@ -3,8 +3,8 @@ using UnityEngine;
 using Xunit;
 
 namespace Tests {
-	/// <summary>One test a job of shared/JOBS.md.</summary>
-	public class JobTests : Play {
+	/// <summary>One test for each thing the game and the demo scripts do.</summary>
+	public class FeatureTests : Play {
 		[Fact]
 		public void AnimationButtonPlaysItsClip () {
 			Do ("load Demo", "frames 1", "click 720 444");
