@@ -4,7 +4,7 @@ using UnityEngine;
 /// Draws the game-over overlay while the Animator's Death flag is set.
 /// </summary>
 public class GameOver : MonoBehaviour {
-	private Animator Player;
+	private Animator mecanim;
 	private GUIStyle style;
 	private GUIStyle button;
 	public bool CheckPoint;
@@ -18,8 +18,8 @@ public class GameOver : MonoBehaviour {
 		style.normal.textColor=Color.white;
 		button.fontSize=30;
 
-		Player=GetComponent<Animator>();
-			Debug.Log(Player.ToString());
+		mecanim=GetComponent<Animator>();
+			Debug.Log(mecanim.ToString());
 		
 	}
 	
@@ -27,7 +27,7 @@ public class GameOver : MonoBehaviour {
 	void Update () {
 	}
 	void OnGUI(){
-		if(Player.GetBool("Death")){
+		if(mecanim.GetBool("Death")){
 			GUI.Label(Rect.MinMaxRect(150,150,250,250),
 			          "GAME OVER",style);
 			if(GUI.Button(Rect.MinMaxRect(100,250,200,300),"Title")){

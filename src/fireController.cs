@@ -10,11 +10,11 @@ public class fireController : MonoBehaviour
 
     void Start ()
     {
-        Transform pas = gameObject.transform.FindChild("fire");
-        if (pas)
+        Transform fire = gameObject.transform.FindChild("fire");
+        if (fire)
         {
             Debug.Log("こどもいた");
-            par = pas.particleSystem;
+            par = fire.particleSystem;
             bSE_Fireflg = false;
         }
     }
